@@ -1,0 +1,134 @@
+using UnityEngine;
+
+public class ChangeScene : MonoBehaviour {
+
+	public GameObject[] SceneObj;
+	public AudioSource Sound;
+	public GameObject outObj;
+	public int[] sigleSco;
+
+	private Vector3[] trans;
+	private int scene;
+	private int currenScene;
+
+	public float speed = 5;
+
+	// Use this for initialization
+	void Start () {
+		// Start positions are the slide targets, and Change indexes three entries.
+		trans = new Vector3[SceneObj.Length];
+		for(int i = 0; i < SceneObj.Length; i++)
+		{
+			trans[i] = SceneObj[i].transform.position;
+		}
+		scene = 0;
+		currenScene = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Scanning starts at the current scene, and the last threshold reached wins; its index is
+		// wrapped into 0..3.
+		for(int i = scene; i < sigleSco.Length; i++)
+		{
+			if(ApplicationData.gameScro > sigleSco[i] || ApplicationData.gameScro == sigleSco[i])
+			{
+				scene = (i%4);
+			}
+		}
+		
+		if(scene != currenScene)
+		{
+			if(Sound != null && PlayerPrefs.GetInt("sound") == 1)
+			{
+				Sound.Play();
+				currenScene = scene;	
+			}
+		}
+		// State 4 rolls the panels back to their start positions; scene returns to 0 once panel 0
+		// is home.
+		if(ApplicationData.gameState == 4)
+		{
+			if(scene == 2)
+			{
+				Change(3);
+			}
+			if(scene == 1)
+			{
+				Change(4);
+			}
+		}
+		else
+		{
+		Change(scene);
+		}
+	}
+	void Change(int sce)
+	{
+		// Distance per frame: speed 5 at a deltaTime of 0.02 gives 0.1 units.
+		float mag = speed * Time.deltaTime;
+		switch(sce)
+		{
+		case 0:
+			SceneObj[1].SetActive(false);
+			SceneObj[2].SetActive(false);
+			break;
+		case 1:
+			SceneObj[2].SetActive(false);
+			SceneObj[1].SetActive(true);
+			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,outObj.transform.position, mag);
+			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position, trans[0], mag);
+			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position, trans[1], mag);
+			// MoveTowards lands exactly on the target, so this equality holds once the panel
+			// arrives; state 2 then marks the slide finished, while state 3 is left untouched.
+			if(SceneObj[1].transform.position == trans[0] && ApplicationData.gameState != 3)
+			{
+				ApplicationData.gameState = 2;
+				SceneObj[0].SetActive(false);
+			}
+			else
+			{
+				ApplicationData.gameState = 1;
+			}
+			break;
+		case 2:
+			SceneObj[2].SetActive(true);
+			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position,outObj.transform.position, mag);
+			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position,trans[0], mag);
+			if(SceneObj[2].transform.position == trans[0] && ApplicationData.gameState != 3)
+			{
+				ApplicationData.gameState = 2;
+				SceneObj[1].SetActive(false);
+			}
+			else
+			{
+				ApplicationData.gameState = 1;
+			}
+			break;
+		case 3:
+			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,trans[0], mag);
+			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position, trans[1], mag);
+			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position, trans[2], mag);
+			if(SceneObj[0].transform.position == trans[0])
+			{
+				scene = 0;
+			}
+			SceneObj[0].SetActive(true);
+			SceneObj[1].SetActive(false);
+			break;
+		case 4:
+			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,trans[0], mag);
+			SceneObj[1].transform.position =Vector3.MoveTowards(SceneObj[1].transform.position,trans[1], mag);
+		 	SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position,  trans[2], mag);
+			if(SceneObj[0].transform.position == trans[0])
+			{
+				scene =0;
+			}
+			SceneObj[0].SetActive(true);
+			SceneObj[1].SetActive(true);
+			break;
+		}
+	}
+	
+}
