@@ -46,8 +46,8 @@ public class ChangeScene : MonoBehaviour {
 				currenScene = scene;	
 			}
 		}
-		// State 4 rolls the panels back to their start positions; scene returns to 0 once panel 0
-		// is home.
+		// State 4 rolls the panels back to their start positions; scene returns to 0 once the
+		// panels are home.
 		if(ApplicationData.gameState == 4)
 		{
 			if(scene == 2)
@@ -110,7 +110,7 @@ public class ChangeScene : MonoBehaviour {
 			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,trans[0], mag);
 			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position, trans[1], mag);
 			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position, trans[2], mag);
-			if(SceneObj[0].transform.position == trans[0])
+			if(SceneObj[1].transform.position == trans[1])
 			{
 				scene = 0;
 			}

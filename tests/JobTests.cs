@@ -48,6 +48,15 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void ThirdPanelSlidesInAndAllRollBack() {
+		Run("frames 1", "set gameScro 100", "frames 110", "set gameScro 300", "frames 110");
+		Assert.Equal((-10, 0), (X("spacePanel"), X("sweetPanel")));
+		Assert.Equal("sweetPanel", Panels());
+		Run("set gameScro 0", "set gameState 4", "frames 210");
+		Assert.Equal((0, 10, 20), (X("castlePanel"), X("spacePanel"), X("sweetPanel")));
+	}
+
+	[Fact]
 	public void TaggedColliderOnTheGroundEndsTheGame() {
 		ApplicationData.level = 3;
 		Run("hit ground ball");
