@@ -48,7 +48,9 @@ public static class Host {
 		themes.next = Obj("space", 0, null);
 		themes.third = Obj("sweet", 0, null);
 
-		GameObject ball = Obj("ball", 5, Obj("group", 0, Obj("holder", 0, null)));
+		GameObject holder = Obj("holder", 0, null);
+		holder.AddComponent<PlayPar>().particle = Obj("particle", 0, holder).AddComponent<ParticleSystem>();
+		GameObject ball = Obj("ball", 5, Obj("group", 0, holder));
 		ball.tag = "ball";
 		ball.AddComponent<Rigidbody>();
 		ball.AddComponent<Collider>();

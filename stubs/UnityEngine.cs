@@ -59,6 +59,9 @@ namespace UnityEngine {
 	public class AudioSource : Component {
 		public void Play() { Console.WriteLine("sound " + gameObject.name); }
 	}
+	public class ParticleSystem : Component {
+		public void Play() { Console.WriteLine("particle at " + transform.position); }
+	}
 	public class Rigidbody : Component {
 		public bool sleeping;
 		public Vector3 force;

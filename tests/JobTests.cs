@@ -93,7 +93,7 @@ public class JobTests {
 	public void DroppedBallFollowsTheMouseAndTouchesOnce() {
 		Assert.Empty(Run("frames 1", "drag ball 3 4"));
 		Assert.Equal(5, X("ball"));
-		Assert.Equal("sound touched\n", Run("send ball setRigidbody", "drag ball 3 4"));
+		Assert.Equal("sound touched\nparticle at (5.00, 0.00, 0.00)\n", Run("send ball setRigidbody", "drag ball 3 4"));
 		Assert.Equal(new Vector3(8, 4, 0), Host.Find("ball").transform.position);
 		Assert.Empty(Run("drag ball 3 4"));
 		Assert.Equal(11, X("ball"));
