@@ -40,7 +40,7 @@ public class ChangeScene : MonoBehaviour {
 		
 		if(scene != currenScene)
 		{
-			if(Sound != null && PlayerPrefs.GetInt("sound") == 1)
+			if(Sound != null && PlayerPrefs.GetInt("sound",1) == 1)
 			{
 				Sound.Play();
 				currenScene = scene;	

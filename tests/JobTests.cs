@@ -27,7 +27,6 @@ public class JobTests {
 
 	[Fact]
 	public void ScoreThresholdSlidesTheNextPanelIn() {
-		PlayerPrefs.SetInt("sound", 1);
 		Assert.Contains("sound change", Run("frames 1", "set gameScro 100", "frames 1"));
 		Assert.Equal(-0.1f, X("castlePanel"), 4);
 		Assert.Equal(1, ApplicationData.gameState);
@@ -36,6 +35,13 @@ public class JobTests {
 		Assert.Equal((-10, 0, 10), (X("castlePanel"), X("spacePanel"), X("sweetPanel")));
 		Assert.Equal(2, ApplicationData.gameState);
 		Assert.Equal("spacePanel", Panels());
+	}
+
+	[Fact]
+	public void PanelSlidesSilentlyWithSoundOff() {
+		PlayerPrefs.SetInt("sound", 0);
+		Assert.Empty(Run("frames 1", "set gameScro 100", "frames 1"));
+		Assert.Equal(1, ApplicationData.gameState);
 	}
 
 	[Fact]
