@@ -29,12 +29,12 @@ public class ChangeScene : MonoBehaviour {
 	void Update () {
 		
 		// Scanning starts at the current scene, and the last threshold reached wins; its index is
-		// wrapped into 0..3.
+		// held to the last panel.
 		for(int i = scene; i < sigleSco.Length; i++)
 		{
 			if(ApplicationData.gameScro > sigleSco[i] || ApplicationData.gameScro == sigleSco[i])
 			{
-				scene = (i%4);
+				scene = Mathf.Min(i, SceneObj.Length - 1);
 			}
 		}
 		
@@ -87,7 +87,7 @@ public class ChangeScene : MonoBehaviour {
 				ApplicationData.gameState = 2;
 				SceneObj[0].SetActive(false);
 			}
-			else
+			else if(ApplicationData.gameState != 3)
 			{
 				ApplicationData.gameState = 1;
 			}
@@ -101,7 +101,7 @@ public class ChangeScene : MonoBehaviour {
 				ApplicationData.gameState = 2;
 				SceneObj[1].SetActive(false);
 			}
-			else
+			else if(ApplicationData.gameState != 3)
 			{
 				ApplicationData.gameState = 1;
 			}
