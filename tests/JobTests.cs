@@ -65,11 +65,11 @@ public class JobTests {
 	[Fact]
 	public void ScoresPastTheLastPanelKeepItAndStateThreeStays() {
 		Host.Find("scenes").GetComponent<ChangeScene>().sigleSco = new[] { 0, 100, 300, 600 };
-		Run("frames 1", "set gameScro 100", "frames 110", "set gameScro 600", "frames 110");
+		Run("frames 1", "set gameState 3", "set gameScro 100", "frames 110");
+		Assert.Equal(3, ApplicationData.gameState);
+		Run("set gameState 0", "frames 1", "set gameScro 600", "frames 110");
 		Assert.Equal((-10, 0), (X("spacePanel"), X("sweetPanel")));
 		Assert.Equal((2, "sweetPanel"), (ApplicationData.gameState, Panels()));
-		Run("set gameScro 0", "set gameState 4", "frames 210", "set gameState 3", "set gameScro 100", "frames 1");
-		Assert.Equal(3, ApplicationData.gameState);
 	}
 
 	[Fact]
