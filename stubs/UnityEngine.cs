@@ -99,7 +99,7 @@ namespace UnityEngine {
 		public static bool GetMouseButton(int button) { return mouseHeld; }
 	}
 	public static class Time { public static float deltaTime = 0.02f; }
-	public static class Mathf { public static int Min(int a, int b) { return System.Math.Min(a, b); } }
+	public static class Mathf { public static int Min(int a, int b) { return Math.Min(a, b); } }
 	public static class PlayerPrefs {
 		internal static Dictionary<string, int> values = new Dictionary<string, int>();
 		public static int GetInt(string key, int defaultValue = 0) { int v; return values.TryGetValue(key, out v) ? v : defaultValue; }
