@@ -32,7 +32,7 @@ public class ChangeScene : MonoBehaviour {
 		// held to the last panel.
 		for(int i = scene; i < sigleSco.Length; i++)
 		{
-			if(ApplicationData.gameScro > sigleSco[i] || ApplicationData.gameScro == sigleSco[i])
+			if(ApplicationData.gameScro >= sigleSco[i])
 			{
 				scene = Mathf.Min(i, SceneObj.Length - 1);
 			}
