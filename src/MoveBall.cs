@@ -53,11 +53,10 @@ public class MoveBall : MonoBehaviour {
 		LOAD=true;
 	}
 	public void sendMessage(){
-		GameObject me = this.gameObject.transform.parent.gameObject;
-		GameObject me2 = me.transform.parent.gameObject;
+		GameObject grandparent = transform.parent.parent.gameObject;
 		sound();
 		SEND=false;
-		me2.SendMessage("playPar",gameObject);
+		grandparent.SendMessage("playPar",gameObject);
 	}
 	public void sound(){
 		GameObject MainCamera=GameObject.Find("Main Camera");
