@@ -16,7 +16,7 @@ public class PalySound : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		soundOn = PlayerPrefs.GetInt("sound",1);
-		Debug.Log(soundOn+string.Empty);
+		Debug.Log(soundOn);
 	}
 
 	void PlayTouch(){
