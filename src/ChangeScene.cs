@@ -7,22 +7,22 @@ public class ChangeScene : MonoBehaviour {
 	public GameObject outObj;
 	public int[] sigleSco;
 
-	private Vector3[] trans;
+	private Vector3[] startPos;
 	private int scene;
-	private int currenScene;
+	private int currentScene;
 
 	public float speed = 5;
 
 	// Use this for initialization
 	void Start () {
 		// Start positions are the slide targets, and Change indexes three entries.
-		trans = new Vector3[SceneObj.Length];
+		startPos = new Vector3[SceneObj.Length];
 		for(int i = 0; i < SceneObj.Length; i++)
 		{
-			trans[i] = SceneObj[i].transform.position;
+			startPos[i] = SceneObj[i].transform.position;
 		}
 		scene = 0;
-		currenScene = 0;
+		currentScene = 0;
 	}
 	
 	// Update is called once per frame
@@ -38,12 +38,12 @@ public class ChangeScene : MonoBehaviour {
 			}
 		}
 		
-		if(scene != currenScene)
+		if(scene != currentScene)
 		{
 			if(Sound != null && PlayerPrefs.GetInt("sound",1) == 1)
 			{
 				Sound.Play();
-				currenScene = scene;	
+				currentScene = scene;	
 			}
 		}
 		// State 4 rolls the panels back to their start positions; scene returns to 0 once the
@@ -78,11 +78,11 @@ public class ChangeScene : MonoBehaviour {
 			SceneObj[2].SetActive(false);
 			SceneObj[1].SetActive(true);
 			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,outObj.transform.position, mag);
-			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position, trans[0], mag);
-			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position, trans[1], mag);
+			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position, startPos[0], mag);
+			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position, startPos[1], mag);
 			// MoveTowards lands exactly on the target, so this equality holds once the panel
 			// arrives; state 2 then marks the slide finished, while state 3 is left untouched.
-			if(SceneObj[1].transform.position == trans[0] && ApplicationData.gameState != 3)
+			if(SceneObj[1].transform.position == startPos[0] && ApplicationData.gameState != 3)
 			{
 				ApplicationData.gameState = 2;
 				SceneObj[0].SetActive(false);
@@ -95,8 +95,8 @@ public class ChangeScene : MonoBehaviour {
 		case 2:
 			SceneObj[2].SetActive(true);
 			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position,outObj.transform.position, mag);
-			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position,trans[0], mag);
-			if(SceneObj[2].transform.position == trans[0] && ApplicationData.gameState != 3)
+			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position,startPos[0], mag);
+			if(SceneObj[2].transform.position == startPos[0] && ApplicationData.gameState != 3)
 			{
 				ApplicationData.gameState = 2;
 				SceneObj[1].SetActive(false);
@@ -107,10 +107,10 @@ public class ChangeScene : MonoBehaviour {
 			}
 			break;
 		case 3:
-			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,trans[0], mag);
-			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position, trans[1], mag);
-			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position, trans[2], mag);
-			if(SceneObj[1].transform.position == trans[1])
+			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,startPos[0], mag);
+			SceneObj[1].transform.position = Vector3.MoveTowards(SceneObj[1].transform.position, startPos[1], mag);
+			SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position, startPos[2], mag);
+			if(SceneObj[1].transform.position == startPos[1])
 			{
 				scene = 0;
 			}
@@ -118,10 +118,10 @@ public class ChangeScene : MonoBehaviour {
 			SceneObj[1].SetActive(false);
 			break;
 		case 4:
-			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,trans[0], mag);
-			SceneObj[1].transform.position =Vector3.MoveTowards(SceneObj[1].transform.position,trans[1], mag);
-		 	SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position,  trans[2], mag);
-			if(SceneObj[0].transform.position == trans[0])
+			SceneObj[0].transform.position = Vector3.MoveTowards(SceneObj[0].transform.position,startPos[0], mag);
+			SceneObj[1].transform.position =Vector3.MoveTowards(SceneObj[1].transform.position,startPos[1], mag);
+		 	SceneObj[2].transform.position = Vector3.MoveTowards(SceneObj[2].transform.position,  startPos[2], mag);
+			if(SceneObj[0].transform.position == startPos[0])
 			{
 				scene =0;
 			}
